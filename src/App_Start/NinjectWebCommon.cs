@@ -1,0 +1,54 @@
+using System;
+using System.Web;
+
+using Microsoft.Web.Infrastructure.DynamicModuleHelper;
+
+using Ninject;
+using Ninject.Web.Common;
+
+using MyProjectv2.Models.RepositaryClasses;
+using MyProjectv2.Models.Interfaces;
+
+[assembly: WebActivatorEx.PreApplicationStartMethod(typeof(MyProjectv2.App_Start.NinjectWebCommon), "Start")]
+[assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(MyProjectv2.App_Start.NinjectWebCommon), "Stop")]
+
+namespace MyProjectv2.App_Start
+{
+    public static class NinjectWebCommon 
+    {
+        private static readonly Bootstrapper bootstrapper = new Bootstrapper();
+        public static void Start() 
+        {
+            DynamicModuleUtility.RegisterModule(typeof(OnePerRequestHttpModule));
+            DynamicModuleUtility.RegisterModule(typeof(NinjectHttpModule));
+            bootstrapper.Initialize(CreateKernel);
+        }
+        public static void Stop()
+        {
+            bootstrapper.ShutDown();
+        }
+        private static IKernel CreateKernel()
+        {
+            var kernel = new StandardKernel();
+            try
+            {
+                kernel.Bind<Func<IKernel>>().ToMethod(ctx => () => new Bootstrapper().Kernel);
+                kernel.Bind<IHttpModule>().To<HttpApplicationInitializationHttpModule>();
+
+                RegisterServices(kernel);
+                return kernel;
+            }
+            catch
+            {
+                kernel.Dispose();
+                throw;
+            }
+        }
+        private static void RegisterServices(IKernel kernel)
+        {
+            kernel.Bind<ImoviesInterface>().To<MovieRepositary>();
+            kernel.Bind<IsongInterface>().To<SongRepositary>();
+            kernel.Bind<IuserInterface>().To<UserRepositary>();
+        } 
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using MyProjectv2.Models;
+using MyProjectv2.Models.Interfaces;
+
+namespace MyProjectv2.Models.RepositaryClasses
+{
+    class MovieRepositary : ImoviesInterface
+    {
+        public List<Source> Search(char keyword, string genre, string type)
+        {
+            List<Source> list = new List<Source>();
+            using (MyDataBaseEntities1 obj = new MyDataBaseEntities1()) 
+            {
+                var xyz = obj.Sources.Where(x => x.Type == type && x.Genre == genre).ToList();
+
+                foreach (Source i in xyz) 
+                {
+                    string name = i.Name.Substring(0,1);
+                    
+                    if (name[0] == keyword) 
+                    {
+                        list.Add(i);
+                    }
+                }
+            }
+            return list;
+        }
+        public Source Search(string name)
+        {
+            using (MyDataBaseEntities1 obj = new MyDataBaseEntities1())
+            {
+                var xyz = obj.Sources.Where(x => x.Name == name);
+                Source sou = xyz.FirstOrDefault();
+                return sou;
+            }
+        }
+        public void Add(Source obj)
+        {
+            using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
+            {
+                obj1.Sources.Add(obj);
+                obj1.SaveChanges();
+            }
+        }
+        public void Delete(Source obj)
+        {
+            using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
+            {
+                obj1.Sources.Remove(obj);
+                obj1.SaveChanges();
+            }
+        }
+        public void Update(Source obj)
+        {
+            using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
+            {
+                var xyz = obj1.Sources.Where(x => x.Type == obj.Type && x.Genre == obj.Genre && x.Name == obj.Name);
+                Source sou = (Source)xyz;
+                sou = obj;
+                obj1.SaveChanges();
+            }
+        }
+
+    }
+}
