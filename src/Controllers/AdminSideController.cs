@@ -35,29 +35,54 @@ namespace MyProjectv2.Controllers
             Song objsong = new Song();
             objsong.Name = fileName;
             objsong.Link = "~/Files/"+objsong.Name;
-            objsong.SourceId = 1;
+            objsong.SourceId = int.Parse(sourceId);
             obj.Add(objsong);
             return View();
         }
+        [HttpPost]
         public ActionResult DeleteSongs()
         {
+            Song objsong = new Song();
+            objsong.Id = int.Parse(Request["id"]);
+            obj.Delete(objsong);
             return View();
         }
+        [HttpPost]
         public ActionResult UpdateSongs()
         {
+            Song objsong = new Song();
+            objsong.Id = int.Parse(Request["id"]);
+            objsong.Name = Request["name"];
+            objsong.SourceId = int.Parse(Request["source"]);
+            obj.Update(objsong);
             return View();
         }
+        [HttpPost]
         public ActionResult AddMovies()
         {
+            Source objsource = new Source();
+            objsource.Name = Request["name"];
+            objsource.Type = Request["type"];
+            objsource.Genre = Request["genre"];
+            objm.Add(objsource);
             return View();
         }
+        [HttpPost]
         public ActionResult DeleteMovies()
         {
-
+            Source objsource = objm.Search(Request["name"]);
+            objm.Delete(objsource);
             return View();
         }
+        [HttpPost]
         public ActionResult UpdateMovies()
         {
+            Source objsource = new Source();
+            objsource.Id = int.Parse(Request["id"]);
+            objsource.Name = Request["name"];
+            objsource.Type = Request["type"];
+            objsource.Genre = Request["genre"];
+            objm.Update(objsource);
             return View();
         }
         public ActionResult ViewDashBoard()

@@ -20,7 +20,7 @@ namespace MyProjectv2.Controllers
         public ActionResult Signup(User obj)
         {
             bool flag = iobj.SearchUp(obj);
-            if (flag == false) 
+            if (flag == true) 
             {
                 obj = null;
             }

@@ -57,9 +57,11 @@ namespace MyProjectv2.Models.RepositaryClasses
         {
             using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
             {
-                var xyz = obj1.Sources.Where(x => x.Type == obj.Type && x.Genre == obj.Genre && x.Name == obj.Name);
-                Source sou = (Source)xyz;
-                sou = obj;
+                var xyz = obj1.Sources.Where(x => x.Id == obj.Id);
+                Source sou = xyz.First();
+                sou.Name = obj.Name;
+                sou.Type = obj.Type;
+                sou.Genre = obj.Genre;
                 obj1.SaveChanges();
             }
         }

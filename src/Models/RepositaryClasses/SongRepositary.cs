@@ -43,8 +43,9 @@ namespace MyProjectv2.Models.RepositaryClasses
             using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
             {
                 var xyz = obj1.Songs.Where(x => x.Id == obj.Id);
-                Song sou = (Song)xyz;
-                sou = obj;
+                Song sou = xyz.First();
+                sou.Name = obj.Name;
+                sou.SourceId = obj.SourceId;
                 obj1.SaveChanges();
             }
         }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="MyProjectv2.MvcApplication" Language="C#" %>
