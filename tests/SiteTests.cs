@@ -71,6 +71,7 @@ namespace MyProjectv2.Tests
             var kinds = new[] { "Movie", "Movie", "Movie", "Album", "Artist" };
             for (int i = 0; i < 5; i++)
                 AddSource("Q" + sections[i] + unique, kinds[i], i < 3 ? sections[i] : kinds[i]);
+            Post("AdminSide/AddMovies", "name", "", "type", "Movie", "genre", "Bollywood");
             foreach (var section in sections)
                 foreach (var action in new[] { "/Search", "/SearchClient" })
                 {
@@ -89,6 +90,9 @@ namespace MyProjectv2.Tests
             var file = "song" + unique + ".mp3";
             var upload = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2, 3 }), "file", file }, { new StringContent(source.ToString()), "source" } };
             Send("AdminSide/AddSongs", upload);
+            var notes = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2, 3 }), "file", "notes" + unique + ".txt" }, { new StringContent(source.ToString()), "source" } };
+            Assert.False(client.PostAsync("AdminSide/AddSongs", notes).Result.IsSuccessStatusCode);
+            Assert.False(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files", "notes" + unique + ".txt")));
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files", file)));
             var id = Query("SELECT \"Id\" FROM \"Songs\" WHERE \"Name\" = @p0 AND \"Link\" = @p1 AND \"SourceId\" = @p2", file, "~/Files/" + file, source);
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using MyProjectv2.Models;
@@ -30,6 +31,11 @@ namespace MyProjectv2.Controllers
         {
             HttpPostedFileBase fileUpload = Request.Files[0];
             string fileName = System.IO.Path.GetFileName(fileUpload.FileName);
+            if (!new[] { ".mp3", ".wav", ".ogg", ".m4a", ".aac", ".flac", ".wma" }.Contains(System.IO.Path.GetExtension(fileName).ToLowerInvariant()))
+            {
+                Response.StatusCode = 415;
+                return Content("Only audio files can be added as songs.");
+            }
             fileUpload.SaveAs(Server.MapPath("~/Files/" + fileName));
             string sourceId = Request["source"];
             Song objsong = new Song();

@@ -18,7 +18,7 @@ namespace MyProjectv2.Models.RepositaryClasses
 
                 foreach (Source i in xyz) 
                 {
-                    string name = i.Name.Substring(0,1);
+                    string name = i.Name.PadRight(1).Substring(0,1);
                     
                     if (name[0] == keyword) 
                     {
