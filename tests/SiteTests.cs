@@ -87,13 +87,12 @@ namespace MyProjectv2.Tests
         public void AdminAddsUpdatesAndDeletesASong()
         {
             int source = AddSource("Source " + unique, "Album", "Album"), other = AddSource("Other " + unique, "Album", "Album");
-            var file = "song" + unique + ".mp3";
-            var upload = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2, 3 }), "file", file }, { new StringContent(source.ToString()), "source" } };
-            Send("AdminSide/AddSongs", upload);
-            var notes = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2, 3 }), "file", "notes" + unique + ".txt" }, { new StringContent(source.ToString()), "source" } };
-            Assert.False(client.PostAsync("AdminSide/AddSongs", notes).Result.IsSuccessStatusCode);
-            Assert.False(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files", "notes" + unique + ".txt")));
-            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files", file)));
+            string file = "song" + unique + ".mp3", notes = "notes" + unique + ".txt", files = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src/Files");
+            Func<string, MultipartFormDataContent> upload = name => new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2, 3 }), "file", name }, { new StringContent(source.ToString()), "source" } };
+            Send("AdminSide/AddSongs", upload(file));
+            Assert.False(client.PostAsync("AdminSide/AddSongs", upload(notes)).Result.IsSuccessStatusCode);
+            Assert.False(File.Exists(Path.Combine(files, notes)));
+            Assert.True(File.Exists(Path.Combine(files, file)));
             var id = Query("SELECT \"Id\" FROM \"Songs\" WHERE \"Name\" = @p0 AND \"Link\" = @p1 AND \"SourceId\" = @p2", file, "~/Files/" + file, source);
 
             Post("AdminSide/UpdateSongs", "id", id.ToString(), "name", "renamed" + unique, "source", other.ToString());
