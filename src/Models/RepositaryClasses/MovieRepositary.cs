@@ -14,9 +14,9 @@ namespace MyProjectv2.Models.RepositaryClasses
             List<Source> list = new List<Source>();
             using (MyDataBaseEntities1 obj = new MyDataBaseEntities1()) 
             {
-                var xyz = obj.Sources.Where(x => x.Type == type && x.Genre == genre).ToList();
+                var sources = obj.Sources.Where(x => x.Type == type && x.Genre == genre).ToList();
 
-                foreach (Source i in xyz) 
+                foreach (Source i in sources) 
                 {
                     string name = i.Name.PadRight(1).Substring(0,1);
                     
@@ -32,8 +32,8 @@ namespace MyProjectv2.Models.RepositaryClasses
         {
             using (MyDataBaseEntities1 obj = new MyDataBaseEntities1())
             {
-                var xyz = obj.Sources.Where(x => x.Name == name);
-                Source sou = xyz.FirstOrDefault();
+                var matches = obj.Sources.Where(x => x.Name == name);
+                Source sou = matches.FirstOrDefault();
                 return sou;
             }
         }
@@ -57,8 +57,8 @@ namespace MyProjectv2.Models.RepositaryClasses
         {
             using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
             {
-                var xyz = obj1.Sources.Where(x => x.Id == obj.Id);
-                Source sou = xyz.First();
+                var matches = obj1.Sources.Where(x => x.Id == obj.Id);
+                Source sou = matches.First();
                 sou.Name = obj.Name;
                 sou.Type = obj.Type;
                 sou.Genre = obj.Genre;

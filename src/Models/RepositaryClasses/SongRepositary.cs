@@ -13,9 +13,9 @@ namespace MyProjectv2.Models.RepositaryClasses
             List<Song> list = new List<Song>();
             using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
             {
-                var xyz = obj1.Songs.Where(x => x.Id == obj.Id).ToList();
+                var songs = obj1.Songs.Where(x => x.Id == obj.Id).ToList();
 
-                foreach (Song i in xyz) 
+                foreach (Song i in songs) 
                 {
                     list.Add(i);
                 }
@@ -42,10 +42,10 @@ namespace MyProjectv2.Models.RepositaryClasses
         {
             using (MyDataBaseEntities1 obj1 = new MyDataBaseEntities1())
             {
-                var xyz = obj1.Songs.Where(x => x.Id == obj.Id);
-                Song sou = xyz.First();
-                sou.Name = obj.Name;
-                sou.SourceId = obj.SourceId;
+                var matches = obj1.Songs.Where(x => x.Id == obj.Id);
+                Song song = matches.First();
+                song.Name = obj.Name;
+                song.SourceId = obj.SourceId;
                 obj1.SaveChanges();
             }
         }
