@@ -13,7 +13,7 @@ namespace MyProjectv2.Models.RepositaryClasses
 
             using (MyDataBaseEntities1 maindb = new MyDataBaseEntities1())
             {
-                List<User> tmp = maindb.Users.Where(x => (x.UserName == obj.UserName)).ToList(); ;
+                List<User> tmp = maindb.Users.Where(x => (x.UserName == obj.UserName)).ToList();
                 foreach (User us in tmp)
                 {
                     result.Add(us);
