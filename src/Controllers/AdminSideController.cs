@@ -33,7 +33,7 @@ namespace MyProjectv2.Controllers
             string fileName = System.IO.Path.GetFileName(fileUpload.FileName);
             if (!new[] { ".mp3", ".wav", ".ogg", ".m4a", ".aac", ".flac", ".wma" }.Contains(System.IO.Path.GetExtension(fileName).ToLowerInvariant()))
             {
-                Response.StatusCode = 415;
+                Response.StatusCode = (int)System.Net.HttpStatusCode.UnsupportedMediaType;
                 return Content("Only audio files can be added as songs.");
             }
             fileUpload.SaveAs(Server.MapPath("~/Files/" + fileName));
